@@ -124,7 +124,7 @@ namespace SmartView.CustomLogic
 				// Builds the runtime path from the last segment of the bound tag's name plus any
 				// member suffix, e.g. "#iTrigger.Value" bound to "A/B/Tag1" gives "Tag1.Value".
 				// Any failure, such as an unknown name, returns null.
-				string varValue = getScreenTag(expressionParts[0].Replace('#'.ToString(), ""))._Name.Split('/').Last();
+				string varValue = getScreenTag(expressionParts[0].Replace("#", ""))._Name.Split('/').Last();
 				if (expressionParts.Length > 1)
 				{
 					for (int i = 1; i < expressionParts.Length; i++)
