@@ -295,14 +295,12 @@ namespace SmartView.CustomLogic
 		public ITagProperty[] GetTags509ee60a_b75d_4d00_8516_236849049546()
 		{
 			// Translated captions depend on no tags, so the lists are empty rather than null.
-			ITagProperty[] Dynamic_Tag_Var_For_Script = new ITagProperty[0];
-			return Dynamic_Tag_Var_For_Script;
+			return new ITagProperty[0];
 		}
 
 		public ITagProperty[] GetScreenTags509ee60a_b75d_4d00_8516_236849049546()
 		{
-			ITagProperty[] Dynamic_Tag_Var_For_Script = new ITagProperty[0];
-			return Dynamic_Tag_Var_For_Script;
+			return new ITagProperty[0];
 		}
 
 		public Object Func____730c19fd_6345_41a3_8763_ff417e80b292(ITagProperty[] Dynamic_Tag_Var_For_Script)
@@ -312,14 +310,12 @@ namespace SmartView.CustomLogic
 
 		public ITagProperty[] GetTags730c19fd_6345_41a3_8763_ff417e80b292()
 		{
-			ITagProperty[] Dynamic_Tag_Var_For_Script = new ITagProperty[0];
-			return Dynamic_Tag_Var_For_Script;
+			return new ITagProperty[0];
 		}
 
 		public ITagProperty[] GetScreenTags730c19fd_6345_41a3_8763_ff417e80b292()
 		{
-			ITagProperty[] Dynamic_Tag_Var_For_Script = new ITagProperty[0];
-			return Dynamic_Tag_Var_For_Script;
+			return new ITagProperty[0];
 		}
 
 		public void Startup(ILogicalUnit sender)
